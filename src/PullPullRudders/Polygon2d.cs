@@ -8,14 +8,12 @@ namespace PullPullRC
     [Serializable]
     public class Polygon2d : List<PointF>
     {
-        private double _angleDegrees;
-
         public Color PolygonColor { get; set; }
 
         //pivot of the polygon, and where its points are moved to
         public SizeF Location { get; set; }
 
-        public virtual double AngleDegrees { get { return _angleDegrees; } set { _angleDegrees = value; } }
+        public virtual double AngleDegrees { get; set; }
 
         //points moved by Location and turned about it by AngleDegrees
         public PointF[] PointsR
