@@ -144,10 +144,7 @@ namespace PullPullRC
             if (double.IsNaN(M)) { return; }
             double m = Geometry.R2D(M);
             if (AreLinesCrossed) {
-                double C = Geometry.SideGivenSideAngleSide(A, a, DistanceFromServoToRudder);
-                double B1 = Geometry.R2D(Geometry.AngleGivenThreeSides(A, DistanceFromServoToRudder, C));
-                double c = Geometry.R2D(Math.Atan(RudderHornOffset / (RudderHornLength / 2)) + Geometry.D2R(90) - M);
-                Rudder1.AngleDegrees = c;
+                Rudder1.AngleDegrees = Geometry.R2D(Math.Atan(RudderHornOffset / (RudderHornLength / 2)) + Geometry.D2R(90) - M);
             }
             else {//not crossed lines
                 Rudder1.AngleDegrees = -90 - Geometry.R2D(Math.Atan(RudderHornOffset / (RudderHornLength / 2))) + m;
