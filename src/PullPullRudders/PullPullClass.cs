@@ -328,21 +328,21 @@ namespace PullPullRC
             set { if (value != base.AngleDegrees) { base.AngleDegrees = value; ServoArmAngleChanged(this, new EventArgs()); } }
         }
 
-        internal void Refresh(SizeF location, float x, float y, Color _color)
+        internal void Refresh(SizeF location, float arm, float offset, Color _color)
         {
-            float thickness = .05f * x;
+            float thickness = .05f * arm;
             List<PointF> _points = new List<PointF>();
             _points.Add(new PointF(0f, 0f));
             _points.Add(new PointF(0f, -thickness));
 
-            _points.Add(new PointF(-.5f * x + thickness, -thickness));    
-            _points.Add(new PointF(-.5f * x + thickness, -y - thickness));
-            _points.Add(new PointF(-.5f * x - thickness, -y - thickness));
-            _points.Add(new PointF(-.5f * x - thickness, thickness));
-            _points.Add(new PointF(.5f * x + thickness, thickness));
-            _points.Add(new PointF(.5f * x + thickness, -y - thickness));
-            _points.Add(new PointF(.5f * x - thickness, -y - thickness));
-            _points.Add(new PointF(.5f * x - thickness, -thickness));
+            _points.Add(new PointF(-.5f * arm + thickness, -thickness));    
+            _points.Add(new PointF(-.5f * arm + thickness, -offset - thickness));
+            _points.Add(new PointF(-.5f * arm - thickness, -offset - thickness));
+            _points.Add(new PointF(-.5f * arm - thickness, thickness));
+            _points.Add(new PointF(.5f * arm + thickness, thickness));
+            _points.Add(new PointF(.5f * arm + thickness, -offset - thickness));
+            _points.Add(new PointF(.5f * arm - thickness, -offset - thickness));
+            _points.Add(new PointF(.5f * arm - thickness, -thickness));
             _points.Add(new PointF(0f, -thickness));
 
             Clear();
@@ -350,7 +350,7 @@ namespace PullPullRC
             Location = location;
             PolygonColor = _color;
 
-            _hole = new PointF[2]; _hole[0] = new PointF(location.Width-x / 2f, -y); _hole[1] = new PointF(location.Width+x / 2f, -y);
+            _hole = new PointF[2]; _hole[0] = new PointF(location.Width-arm / 2f, -offset); _hole[1] = new PointF(location.Width+arm / 2f, -offset);
            
         }
  
