@@ -174,8 +174,8 @@ namespace PullPullRC
             {
                 
                 int ii = ServoArm1.AngleDegrees > 0 ? 0 : 1;
-                float distanceBetweenLines=  Geometry.Distance(ServoArm1.Hole[ii], Rudder1.Hole[ii]);
-                LooseOrTight = distanceBetweenLines - TensionLineAtZero;
+                float lineLength=  Geometry.Distance(ServoArm1.Hole[ii], Rudder1.Hole[ii]);
+                LooseOrTight = lineLength - TensionLineAtZero;
             }//determine if lines are perfect, too loose, or too tight
             if (LooseOrTight > 0.0001)
             {
